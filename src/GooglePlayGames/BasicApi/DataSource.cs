@@ -1,0 +1,11 @@
+namespace GooglePlayGames.BasicApi
+{
+    /// <summary>
+    /// Chooses whether a read may use cached data or must go to the network.
+    /// </summary>
+    public enum DataSource
+    {
+        ReadCacheOrNetwork,
+        ReadNetworkOnly
+    }
+}

@@ -1,0 +1,46 @@
+using UnityEngine;
+
+/// <summary>
+/// Floating score label. It rises 0.3 units and grows 0.01 per frame, then hides itself after
+/// destroyAfter seconds.
+/// </summary>
+public class getPointMove : MonoBehaviour {
+    float timer;
+    public float destroyAfter = 2f;
+    // Use this for initialization
+    void Start () {
+
+        GameObject myScoreScript2 = (GameObject)GameObject.Find("QuestionText");
+        guiText question = myScoreScript2.GetComponent<guiText>();
+
+        GameObject myScoreScript = (GameObject)GameObject.Find("TimeText");
+        timeScript ts = myScoreScript.GetComponent<timeScript>();
+
+
+        // Points shown are combo count times 5 plus the question's points, e.g. combo 3 with 10
+        // points gives 25.
+        int mangoYum = ts.ComboNum * 5 + question.Qpoint;
+
+        GetComponent<TextMesh>().text = mangoYum.ToString();
+    }
+	
+	// Update is called once per frame
+	void Update () {
+        transform.position += new Vector3(0, 0.3f, 0);
+        transform.localScale += new Vector3(0.01f,0.01f,0);
+
+        this.timer += Time.deltaTime;
+
+        if (destroyAfter <= this.timer) {
+            // Position, scale and timer are reset and the object is deactivated rather than
+            // destroyed, so it can be reused.
+            transform.localPosition = new Vector3(0.0f, 0.0f, 0.0f);
+            transform.localScale = new Vector3(0.0f, 0.0f, 0.0f);
+
+            this.timer = 0f;
+
+            gameObject.SetActive(false);
+
+        }
+    }
+}
