@@ -75,6 +75,7 @@ public class gameOverScript : MonoBehaviour {
 			transform.localScale = new Vector3 (0f, 0f, 0f);
 
 			if(currentScore > recordScore){
+				PlayerPrefs.SetInt("Score" + nowStage, currentScore);
 				// Integer division truncates first: score 1250 over record 1000 gives 5 + 6 + 2 =
 				// 13 coins.
 				stageCoin = Mathf.RoundToInt (5 + (currentScore / 200) + ((currentScore - recordScore) / 100));
