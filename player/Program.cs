@@ -26,8 +26,8 @@ public static class Program
 public class Player
 {
 	readonly Action<string> output;
-	string lastLine;
-	int repeats;
+	List<string> block = new List<string>(), last = new List<string>();
+	int blockFrame = -1, repeats;
 
 	public Player(Action<string> output)
 	{
@@ -37,18 +37,38 @@ public class Player
 		Engine.LoadScene("title");
 	}
 
+	/// <summary>A frame's lines form a block; the same block in frames in a row is printed once with
+	/// its count.</summary>
 	void Log(string line)
 	{
-		if (line == lastLine) { repeats++; return; }
-		Flush();
-		lastLine = line;
-		repeats = 1;
+		if (Time.frameCount != blockFrame) EndBlock();
+		blockFrame = Time.frameCount;
+		block.Add(line);
+	}
+
+	void EndBlock()
+	{
+		if (block.Count == 0) return;
+		if (block.SequenceEqual(last)) repeats++;
+		else
+		{
+			PrintLast();
+			last = block;
+			repeats = 1;
+		}
+		block = new List<string>();
+	}
+
+	void PrintLast()
+	{
+		foreach (string l in last) output(repeats > 1 ? l + " (x" + repeats + ")" : l);
+		last = new List<string>();
 	}
 
 	public void Flush()
 	{
-		if (lastLine != null) output(repeats > 1 ? lastLine + " (x" + repeats + ")" : lastLine);
-		lastLine = null;
+		EndBlock();
+		PrintLast();
 	}
 
 	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
@@ -79,6 +99,8 @@ public class Player
 				case "quit": return false;
 				default: Say("unknown command: " + w[0]); break;
 			}
+			if (Engine.LoadedInLastFrame) Engine.Step();
+			Flush();
 		}
 		catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
 		{
@@ -144,7 +166,7 @@ public class Player
 					output(string.Format(CultureInfo.InvariantCulture, "car {0}: strength {1}/{2}, torque {3:0} {4:0}, brake {5:0}, steer {6:0.0}",
 						g.name, car.nowStrength, car.strength, car.wheelBL.motorTorque, car.wheelBR.motorTorque, car.wheelBL.brakeTorque, car.wheelFL.steerAngle));
 				}
-				else if (c is Collider && g.GetComponent<carControl>() == null && ((Collider)c).enabled)
+				else if (c is Collider && g.GetComponent<carControl>() == null && ((Collider)c).enabled && !((Collider)c).isTrigger)
 				{
 					TextMesh mesh = g.GetComponent<TextMesh>() ?? g.transform.Cast<Transform>().Select(t => t.gameObject.GetComponent<TextMesh>()).FirstOrDefault(m => m != null);
 					output("object " + g.name + " at " + g.transform.position + (mesh != null ? ": " + mesh.text : ""));

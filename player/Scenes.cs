@@ -184,7 +184,7 @@ public static class Scenes
 		garageScript g = Add<garageScript>(garage);
 		g.nextBtt = Button("nextBtt", 0.9f, 0.5f, 0.05f, 0.19f);
 		g.preBtt = Button("preBtt", 0.1f, 0.5f, 0.05f, 0.19f);
-		g.exitBtt = Button("exitBtt", 0.95f, 0.9f, 0.05f, 0.15f);
+		g.exitBtt = Button("exitBtt", 0.95f, 0.1f, 0.05f, 0.15f);
 		g.moreCoinBtt = Button("moreCoinBtt", 0.1f, 0.9f, 0.1f, 0.15f);
 		g.carBlock = Button("carBlock", 0.5f, 0.5f, 0.2f, 0.3f);
 		g.carBuy = Button("carBuy", 0.5f, 0.25f, 0.205f, 0.275f);
@@ -212,7 +212,7 @@ public static class Scenes
 	{
 		GameObject setting = Obj("setting");
 		setting s = Add<setting>(setting);
-		s.exitBtt = Button("exitBtt", 0.9f, 0.85f, 0.1f, 0.15f);
+		s.exitBtt = Button("exitBtt", 0.95f, 0.1f, 0.1f, 0.15f);
 		s.tiltBtt = Button("tiltBtt", 0.3f, 0.3f, 0.1f, 0.15f);
 		s.tiltChk = Button("tiltChk", 0.3f, 0.3f, 0.05f, 0.08f);
 		s.guiskin01 = Named<GUISkin>("guiskin01");

@@ -16,12 +16,9 @@ public class touchControl : MonoBehaviour {
 		bool brake = false;
 		float steer = 0f;
 
-		// A button counts while a touch is held on it; carControl turns brake into reverse once the
-		// car stands still.
+		// A button counts while a touch is on it, up to the frame it is lifted; carControl turns brake
+		// into reverse once the car stands still.
 		foreach (Touch touch in Input.touches) {
-			if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
-				continue;
-			}
 			if (accelBtt.HitTest (touch.position)) {
 				accel = 1f;
 			}
