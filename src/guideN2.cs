@@ -13,9 +13,9 @@ public class guideN2 : MonoBehaviour {
 	void Start(){
 		GameObject qText = GameObject.Find ("QuestionText");
 		guiText qTextScript = qText.GetComponent<guiText>();
-		int aNo = qTextScript.answerNo;
+		// The right answer always takes slot 0; answerNo is the last wrong one placed.
 		qTextScript.answerSw = true;
-		qPosition = qTextScript.answerPos [aNo];
+		qPosition = qTextScript.answerPos [0];
 		stNo = PlayerPrefs.GetInt ("StageNo");
 		switch (stNo) {
 		case 1: guideNcolor = Color.white; break;

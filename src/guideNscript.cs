@@ -21,9 +21,9 @@ public class guideNscript : MonoBehaviour {
 		screenRatio = Mathf.Atan2 (Screen.height / 2f, Screen.width / 2f) * 180 / Mathf.PI;
 		GameObject qText = GameObject.Find ("QuestionText");
 		guiText qTextScript = qText.GetComponent<guiText>();
-		int aNo = qTextScript.answerNo;
+		// The right answer always takes slot 0; answerNo is the last wrong one placed.
 		qTextScript.answerSw = true;
-		positionN01 = qTextScript.answerPos [aNo];
+		positionN01 = qTextScript.answerPos [0];
 		print (positionN01);
 	}
 
