@@ -3,8 +3,8 @@ using System.Linq;
 using UnityEngine;
 using Xunit;
 
-/// <summary>J10..J16 and the stage parts of J21, through the player's stage scenes.</summary>
-public class StageTests : PlayerTest
+/// <summary>A stage reached the way a user reaches it: title, lobby, the stage's button.</summary>
+public abstract class StageTest : PlayerTest
 {
 	static readonly float[] X = { 0.176f, 0.338f, 0.5f, 0.661f, 0.824f };
 
@@ -41,7 +41,11 @@ public class StageTests : PlayerTest
 		}
 		return null;
 	}
+}
 
+/// <summary>J10..J16 and the stage parts of J21, through the player's stage scenes.</summary>
+public class StageTests : StageTest
+{
 	[Fact]
 	public void J10_Stage1AsksOneDigitSumsWithElevenWrongBoxesApart()
 	{
