@@ -132,14 +132,15 @@ public class Player
 		Engine.Step();
 	}
 
-	/// <summary>The stand-in has no physics: the car is put there, at rest.</summary>
+	/// <summary>The stand-in has no physics: the car is put there, at rest; two frames run, so what the
+	/// meeting changed is on the screen.</summary>
 	void Drive(Vector3 to)
 	{
 		GameObject car = GameObject.FindWithTag("Player");
 		if (!car) { Say("no car"); return; }
 		car.transform.position = to;
 		car.GetComponent<Rigidbody>().velocity = Vector3.zero;
-		Engine.Step();
+		Engine.Step(2);
 	}
 
 	public void Show()
