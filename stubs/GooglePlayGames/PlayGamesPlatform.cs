@@ -19,10 +19,11 @@ namespace GooglePlayGames
 		readonly LocalUser user = new LocalUser();
 		readonly Dictionary<string, long> best = new Dictionary<string, long>();
 
-		/// <summary>Makes the plug-in the active social platform.</summary>
+		/// <summary>Makes the plug-in the active social platform; a new program (no platform active yet)
+		/// starts with no player signed in and no scores.</summary>
 		public static PlayGamesPlatform Activate()
 		{
-			if (Instance == null) Instance = new PlayGamesPlatform();
+			if (Instance == null || Social.Active != Instance) Instance = new PlayGamesPlatform();
 			Social.Active = Instance;
 			return Instance;
 		}

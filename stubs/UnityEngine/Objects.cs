@@ -25,7 +25,7 @@ namespace UnityEngine
 		public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object { return (T)Copy(original, position, rotation); }
 
 		/// <summary>A deep copy of the object, its children and components, put in the scene; references
-		/// to parts of the copied object point at the copy.</summary>
+		/// to parts of the copied object point at the copy, and each renderer gets its own material.</summary>
 		static Object Copy(Object original, Vector3? position, Quaternion? rotation)
 		{
 			GameObject source = original is Component ? ((Component)original).gameObject : (GameObject)original;
@@ -47,6 +47,7 @@ namespace UnityEngine
 				{
 					object v = f.GetValue(target);
 					if (v is Object && map.ContainsKey((Object)v)) f.SetValue(target, map[(Object)v]);
+					else if (v is Material) f.SetValue(target, ((Material)v).CopyFields());
 					else if (v is UnityEngine.Events.UnityEvent) f.SetValue(target, ((UnityEngine.Events.UnityEvent)v).Copy(map));
 				}
 		}
