@@ -74,9 +74,11 @@ public static class Scenes
 		return smoke;
 	}
 
+	static readonly garageScript tables = new garageScript();
+
 	static int[] Table(string name)
 	{
-		return (int[])typeof(garageScript).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(new garageScript());
+		return (int[])typeof(garageScript).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(tables);
 	}
 
 	/// <summary>Car 1..16: its values from garageScript's tables for that car.</summary>
