@@ -73,7 +73,8 @@ public class Player
 
 	static float F(string s) { return float.Parse(s, CultureInfo.InvariantCulture); }
 
-	static Touch TouchAt(int finger, float x, float y, TouchPhase phase)
+	/// <summary>A touch at viewport X,Y, in the pixels the engine reports.</summary>
+	public static Touch TouchAt(int finger, float x, float y, TouchPhase phase)
 	{
 		return new Touch { fingerId = finger, position = new Vector2(x * Screen.width, y * Screen.height), phase = phase };
 	}

@@ -30,7 +30,7 @@ public abstract class GameTest
 
 	protected static Touch TouchAt(float x, float y, TouchPhase phase)
 	{
-		return new Touch { position = new Vector2(x * Screen.width, y * Screen.height), phase = phase };
+		return Player.TouchAt(0, x, y, phase);
 	}
 
 	protected static IEnumerable<GameObject> Named(string name)
