@@ -94,7 +94,6 @@ public class Player
 				case "back": Input.PressKey(KeyCode.Escape); Engine.Step(); break;
 				case "tilt": Input.acceleration = new Vector3(F(w[1]), 0, 0); Engine.Step(); break;
 				case "press": Press(w[1]); break;
-				case "type": TouchScreenKeyboard.Type(line.Trim().Substring(4).Trim()); Engine.Step(); break;
 				case "drive": Drive(new Vector3(F(w[1]), F(w[2]), F(w[3]))); break;
 				case "show": Show(); break;
 				case "quit": return false;
@@ -105,7 +104,7 @@ public class Player
 		}
 		catch (Exception e) when (e is FormatException || e is IndexOutOfRangeException)
 		{
-			Say("usage: tap X Y | hold SECONDS X Y [X Y ...] | wait SECONDS | back | tilt X | press NAME | type TEXT | drive X Y Z | show | quit");
+			Say("usage: tap X Y | hold SECONDS X Y [X Y ...] | wait SECONDS | back | tilt X | press NAME | drive X Y Z | show | quit");
 		}
 		return true;
 	}

@@ -43,7 +43,7 @@ public class GarageTests : PlayerTest
 	}
 
 	[Fact]
-	public void J5_BuyingACarTakesItsPriceAndOwnsIt()
+	public void J5_BuyingACarTakesItsPriceAndOwnsItAndBrowsingDamagesNoCar()
 	{
 		ToGarage(100);
 		Run("tap 0.9 0.5");
@@ -56,6 +56,10 @@ public class GarageTests : PlayerTest
 		screen = Show();
 		Assert.Contains("button carBuy at (0.50, 0.25) hidden", screen);
 		Assert.Contains("button exitBtt at (0.95, 0.10)", screen);
+		Run("tap 0.9 0.5", "tap 0.1 0.5", "tap 0.95 0.1");
+		Assert.Equal(100, PlayerPrefs.GetInt("car1strength"));
+		Assert.Equal(65, PlayerPrefs.GetInt("car2strength"));
+		Assert.False(PlayerPrefs.HasKey("car3strength"));
 	}
 
 	[Fact]

@@ -222,8 +222,8 @@ public class StageTests : StageTest
 		GameObject car = GameObject.FindWithTag("Player");
 		car.GetComponent<Rigidbody>().velocity = new Vector3(-10, 0, 0);
 		Engine.Step();
+		Run("hold 0.05 0.75 0.2");
 		car.transform.position = box + new Vector3(6, 0, 0);
-		Input.SetTouches(TouchAt(0.75f, 0.2f, TouchPhase.Began));
 		Engine.Step();
 		Assert.Equal(100, Score);
 		Assert.NotNull(GameObject.Find("driftText(Clone)"));
