@@ -276,7 +276,7 @@ public class garageScript : MonoBehaviour {
                 audioE.PlayOneShot(click, 1f);
                 repairBtt.transform.localScale = new Vector3(0.13f, 0.20f, 1);
             }
-            else if (repairBtt.HitTest(touch.position) && touch.phase == TouchPhase.Ended) {
+            else if (repairBtt.enabled && repairBtt.HitTest(touch.position) && touch.phase == TouchPhase.Ended) {
                 repairBtt.transform.localScale = new Vector3(0.10f, 0.17f, 1);
                 nowStrength = strength[carNo - 1];
                 PlayerPrefs.SetInt("car" + carNo + "strength", strength[carNo - 1]);

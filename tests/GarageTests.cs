@@ -68,6 +68,8 @@ public class GarageTests : PlayerTest
 		PlayerPrefs.SetInt("car1strength", 95);
 		ToGarage(10);
 		Assert.Contains("button repairBtt at (0.80, 0.25) hidden", Show());
+		Run("tap 0.8 0.25");
+		Assert.Equal(95, PlayerPrefs.GetInt("car1strength"));
 		PlayerPrefs.SetInt("car1strength", 40);
 		Run("wait 0.1");
 		var screen = Show();
