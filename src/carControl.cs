@@ -271,10 +271,11 @@ public class carControl : MonoBehaviour
         }
 
         //캐릭터 스트렝스가 0 이하로 떨어지면 게임오버 텍스트 출력 
-        if (nowStrength < 0)
+        if (nowStrength <= 0 && PlayerPrefs.HasKey("car" + carNo + "strength") && GameObject.Find("TimeText"))
         {
             // Reset to 1 so the block fires once and the saved value stays positive. A saved 0
-            // would read as full handling.
+            // would read as full handling. A car not owned (no saved value) and a car outside a
+            // stage (no clock, as in the garage) are left alone.
             nowStrength = 1;
             PlayerPrefs.SetInt("car" + carNo + "strength", nowStrength);
             GameObject timeText = GameObject.Find("TimeText");

@@ -193,24 +193,23 @@ public class StageTests : StageTest
 	}
 
 	[Fact]
-	public void J15_HitsCostStrengthBarShowsItSmokeWhenWornAndBrokenCarEndsTheGame()
+	public void J15_HitsCostStrengthBarShowsItSmokeWhenWornAndNoStrengthLeftEndsTheGame()
 	{
-		PlayerPrefs.SetInt("car1strength", 70);
+		PlayerPrefs.SetInt("car1strength", 62);
 		ToStage(1);
 		Drive(Wrong[0].transform.position);
-		Assert.Equal(39, Car.nowStrength);
-		Assert.Equal(39, PlayerPrefs.GetInt("car1strength"));
+		Assert.Equal(31, Car.nowStrength);
+		Assert.Equal(31, PlayerPrefs.GetInt("car1strength"));
 		Run("wait 0.1");
 		var screen = Show();
-		Assert.Contains("text stPer: 39", screen);
-		Assert.Contains("image stF: fill 0.39", screen);
+		Assert.Contains("text stPer: 31", screen);
+		Assert.Contains("image stF: fill 0.31", screen);
 		Assert.True(GameObject.Find("stSmoke").GetComponent<ParticleSystem>().emitting);
 		Drive(Wrong[1].transform.position);
-		Assert.Equal(8, Car.nowStrength);
-		Drive(Wrong[2].transform.position);
 		Run("wait 0.1");
 		Assert.Null(GameObject.FindWithTag("Player"));
 		Assert.NotNull(GameObject.Find("gameOver(Clone)"));
+		Assert.Equal(1, PlayerPrefs.GetInt("car1strength"));
 	}
 
 	[Fact]
