@@ -318,9 +318,9 @@ public class BttLink : MonoBehaviour {
 
 		//バックキー
 		if (Application.platform == RuntimePlatform.Android) {
-			// GetKey is true every frame the key is held, so holding the back key schedules one
-			// CallBackWin per frame and can spawn several back windows.
-			if (Input.GetKey (KeyCode.Escape)) {
+			// GetKeyDown is true only in the frame the key goes down, so a press held for several
+			// frames schedules one CallBackWin.
+			if (Input.GetKeyDown (KeyCode.Escape)) {
 				Invoke("CallBackWin",0.5f);
 			}
 		}

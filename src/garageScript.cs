@@ -160,10 +160,10 @@ public class garageScript : MonoBehaviour {
     // Update is called once per frame
     void Update() {
 
-        // Android back key. Input.GetKey stays true while held, so every held frame queues another
-        // CallBackWin.
+        // Android back key. Input.GetKeyDown is true only in the frame it goes down, so a held
+        // key queues one CallBackWin.
         if (Application.platform == RuntimePlatform.Android) {
-            if (Input.GetKey(KeyCode.Escape)) {
+            if (Input.GetKeyDown(KeyCode.Escape)) {
                 Invoke("CallBackWin", 0.5f);
             }
         }

@@ -113,10 +113,9 @@ public class guiText : MonoBehaviour {
 
 	void Update () {
 		
-		// GetKey is true on every frame the key is held, so one Invoke is queued per frame of
-		// holding.
+		// GetKeyDown is true only in the frame the key goes down, so holding it queues one Invoke.
 		if (Application.platform == RuntimePlatform.Android) {
-			if (Input.GetKey (KeyCode.Escape)) {
+			if (Input.GetKeyDown (KeyCode.Escape)) {
 				Invoke("CallBackWin", 0.5f);
 			}
 		}

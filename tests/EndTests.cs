@@ -83,17 +83,17 @@ public class EndTests : StageTest
 	}
 
 	[Fact]
-	public void J19_BackKeyOpensTheBackWindowInLobbyGarageAndStageAndExitGoesToLobby()
+	public void J19_BackKeyHeldOpensOneBackWindowInLobbyGarageAndStageAndExitGoesToLobby()
 	{
 		ToStage(1);
 		foreach (string from in new[] { "st01", "garage", "lobby" })
 		{
 			if (from == "garage") Run("tap 0.1 0.85");
 			Assert.Equal(from, Engine.SceneName);
-			Run("back", "wait 0.4");
+			Run("back", "back", "back", "wait 0.4");
 			Assert.Null(GameObject.Find("backWin(Clone)"));
 			Run("wait 0.2");
-			Assert.NotNull(GameObject.Find("backWin(Clone)"));
+			Assert.Single(Named("backWin(Clone)"));
 			Run("press exit");
 			Assert.Equal("lobby", Engine.SceneName);
 		}

@@ -24,6 +24,7 @@ namespace UnityEngine
 	{
 		static Touch[] current = new Touch[0];
 		static HashSet<KeyCode> keys = new HashSet<KeyCode>();
+		static HashSet<KeyCode> keysBefore = new HashSet<KeyCode>();
 		static HashSet<string> buttonsUp = new HashSet<string>();
 		static HashSet<int> mouseDown = new HashSet<int>();
 		static Dictionary<string, float> axes = new Dictionary<string, float>();
@@ -33,6 +34,8 @@ namespace UnityEngine
 		public static int touchCount { get { return current.Length; } }
 		public static Touch GetTouch(int index) { return current[index]; }
 		public static bool GetKey(KeyCode key) { return keys.Contains(key); }
+		/// <summary>True in the frame the key goes down only, not while it is held.</summary>
+		public static bool GetKeyDown(KeyCode key) { return keys.Contains(key) && !keysBefore.Contains(key); }
 		public static float GetAxis(string axisName) { float v; return axes.TryGetValue(axisName, out v) ? v : 0f; }
 		public static bool GetButtonUp(string buttonName) { return buttonsUp.Contains(buttonName); }
 		public static bool GetMouseButtonDown(int button) { return mouseDown.Contains(button); }
@@ -45,8 +48,8 @@ namespace UnityEngine
 		/// <summary>Axes stay until set again.</summary>
 		public static void SetAxis(string axisName, float value) { axes[axisName] = value; }
 
-		internal static void EndFrame() { current = new Touch[0]; keys.Clear(); buttonsUp.Clear(); mouseDown.Clear(); }
-		internal static void Clear() { EndFrame(); axes.Clear(); }
+		internal static void EndFrame() { current = new Touch[0]; keysBefore = keys; keys = new HashSet<KeyCode>(); buttonsUp.Clear(); mouseDown.Clear(); }
+		internal static void Clear() { EndFrame(); keysBefore.Clear(); axes.Clear(); }
 	}
 
 	public enum TouchScreenKeyboardType { Default }
