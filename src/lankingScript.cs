@@ -7,10 +7,9 @@ public class lankingScript : MonoBehaviour {
 
 	void  Start() {
 		audioF = GetComponent<AudioSource>();
+		// The score is reported half a second after Authenticate's callback says the sign-in
+		// succeeded, once the lobby has written the total.
 		ConectarGoogle ();
-		// Reported half a second after sign-in is requested, because Authenticate answers through
-		// a callback.
-		Invoke ("SaveScore", 0.5f);
 	}
 
 	void Update() { 
@@ -35,6 +34,7 @@ public class lankingScript : MonoBehaviour {
 			if (success)
 			{
 				Debug.Log("Login");
+				Invoke ("SaveScore", 0.5f);
 			}
 			else
 			{
