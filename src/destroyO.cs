@@ -52,7 +52,6 @@ public class destroyO : MonoBehaviour
             oldPosition = transform.position;
             getPointO2.transform.position = oldPosition;
             StarParticle2.transform.position = oldPosition;
-            getPointO2.SetActive(true);
 
             GameObject QuestionText = GameObject.Find("QuestionText");
             guiText guiScript = QuestionText.GetComponent<guiText>();
@@ -68,6 +67,8 @@ public class destroyO : MonoBehaviour
             GameObject ScoreText = GameObject.Find("ScoreText");
             score sc = ScoreText.GetComponent<score>();
             sc.scoreText += guiTime.ComboNum * 5 + guiScript.Qpoint;
+            // Shown after the combo is counted: the label reads it as it becomes active.
+            getPointO2.SetActive(true);
 
             audioD.Play();
             ps.Play();

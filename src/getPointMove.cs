@@ -7,8 +7,8 @@ using UnityEngine;
 public class getPointMove : MonoBehaviour {
     float timer;
     public float destroyAfter = 2f;
-    // Use this for initialization
-    void Start () {
+    // Runs each time the label is shown again, so it shows the points of the latest hit.
+    void OnEnable () {
 
         GameObject myScoreScript2 = (GameObject)GameObject.Find("QuestionText");
         guiText question = myScoreScript2.GetComponent<guiText>();

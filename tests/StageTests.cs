@@ -123,6 +123,10 @@ public class StageTests : StageTest
 		Assert.False(wrong.activeSelf);
 		Assert.Equal(1, GameObject.Find("explosion(Clone)").transform.Find("Flame").GetComponent<ParticleSystem>().plays);
 		Assert.Equal(wrong.transform.position, GameObject.Find("explosion(Clone)").transform.position);
+		Run("wait 2");
+		points = Quiz.Qpoint;
+		Drive(Right.transform.position);
+		Assert.Equal((2 * 5 + points).ToString(), GameObject.Find("getPointO(Clone)").GetComponent<TextMesh>().text);
 	}
 
 	[Fact]

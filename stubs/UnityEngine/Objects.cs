@@ -1,5 +1,5 @@
-// Stand-in for the game engine's objects: Object (copy, destroy), GameObject, Component, Transform,
-// Behaviour and MonoBehaviour (Invoke, print).
+// Stand-in for the game engine's objects: Object (copy, destroy), GameObject (OnEnable when a scene
+// object is made active or copied), Component, Transform, Behaviour and MonoBehaviour (Invoke, print).
 using System;
 using System.Collections.Generic;
 using System.Reflection;
@@ -37,6 +37,7 @@ namespace UnityEngine
 			foreach (Object o in map.Values)
 				if (o is Component) Remap(o, map);
 			copy.AddToScene();
+			if (copy.activeSelf) Engine.Enable(copy);
 			return map[original];
 		}
 
@@ -78,7 +79,12 @@ namespace UnityEngine
 		public GameObject gameObject { get { return this; } }
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
-		public void SetActive(bool value) { active = value; }
+		public void SetActive(bool value)
+		{
+			bool enabling = value && !active && inScene;
+			active = value;
+			if (enabling) Engine.Enable(this);
+		}
 
 		public T GetComponent<T>() where T : class
 		{
