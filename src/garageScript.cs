@@ -306,6 +306,7 @@ public class garageScript : MonoBehaviour {
                 carBuy.enabled = false;
                 priceBuy.enabled = false;
                 exitBtt.enabled = true;
+                moreCoinBtt.enabled = true;
                 carLight.intensity = 1.5f;
 
             }

@@ -10,7 +10,7 @@ public class magnetPlate : MonoBehaviour {
 		// then restarts.
 		if (transform.localScale.x < 15f) {
 			transform.localScale += new Vector3 (20f, 20f, 0)  * Time.deltaTime;
-			GetComponent<Renderer>().material.color = new Vector4 (0, 255, 150, 1 - Mathf.InverseLerp (1f, 15f, transform.localScale.x));
+			GetComponent<Renderer>().material.color = new Vector4 (0, 1f, 150f / 255f, 1 - Mathf.InverseLerp (1f, 15f, transform.localScale.x));
 		} else {
 			transform.localScale = new Vector3 (1f, 1f, 1f);
 		}
