@@ -174,8 +174,8 @@ public class carControl : MonoBehaviour
 
         // Looked up every frame, and the stSmoke object must exist or this throws.
         GameObject stSmokeCube = GameObject.Find("stSmoke");
-        stSmokeScript Script2 = stSmokeCube.GetComponent<stSmokeScript>();
-        Script2.stRatio = stRatio;
+        stSmokeScript smokeScript = stSmokeCube.GetComponent<stSmokeScript>();
+        smokeScript.stRatio = stRatio;
 
         // Converts m/s to km/h. Magnitude is never negative.
         currentSpeed = gameObject.GetComponent<Rigidbody>().velocity.magnitude * 3.6f;

@@ -10,18 +10,18 @@ public class getPointMove : MonoBehaviour {
     // Runs each time the label is shown again, so it shows the points of the latest hit.
     void OnEnable () {
 
-        GameObject myScoreScript2 = (GameObject)GameObject.Find("QuestionText");
-        guiText question = myScoreScript2.GetComponent<guiText>();
+        GameObject questionText = GameObject.Find("QuestionText");
+        guiText question = questionText.GetComponent<guiText>();
 
-        GameObject myScoreScript = (GameObject)GameObject.Find("TimeText");
-        timeScript ts = myScoreScript.GetComponent<timeScript>();
+        GameObject timeText = GameObject.Find("TimeText");
+        timeScript ts = timeText.GetComponent<timeScript>();
 
 
         // Points shown are combo count times 5 plus the question's points, e.g. combo 3 with 10
         // points gives 25.
-        int mangoYum = ts.ComboNum * 5 + question.Qpoint;
+        int getPoint = ts.ComboNum * 5 + question.Qpoint;
 
-        GetComponent<TextMesh>().text = mangoYum.ToString();
+        GetComponent<TextMesh>().text = getPoint.ToString();
     }
 	
 	// Update is called once per frame

@@ -51,8 +51,8 @@ public class timeScript : MonoBehaviour {
 		// gameover can also be set by other code. Destroying this object stops further Updates, so
 		// game-over is spawned once.
 		if (gameover) {
-			GameObject cScript = GameObject.FindWithTag ("Player");
-			Destroy (cScript);
+			GameObject car = GameObject.FindWithTag ("Player");
+			Destroy (car);
 			Destroy (gameObject);
 			Instantiate (GameOver, new Vector3 (0.5f, 0.5f, 0), Quaternion.identity);}
 	}
