@@ -1210,9 +1210,8 @@ public class guiText : MonoBehaviour {
 		
 		GetComponent<GUIText>().text = questionNoA + "+" + questionNoB + "=?";
 		result = questionNoA + questionNoB;
-		string result1 = result.ToString();
 		TextMesh resultText = QuestionPF.transform.Find("resultText").GetComponent<TextMesh>();
-		resultText.text = result1;
+		resultText.text = result.ToString();
 	}
 	
 	/// <summary>
@@ -1226,12 +1225,11 @@ public class guiText : MonoBehaviour {
 		if (resultX == result) {
 			resultX += 1;
 		}
-		string resultX1 = resultX.ToString();
 		
 		// Requires the pool box to have a child named "resultXText" with a TextMesh. Otherwise
 		// Find or GetComponent returns null and the next line throws.
-		TextMesh resultX2 = QuestionPFX[answerNo - 1].transform.Find("resultXText").GetComponent<TextMesh>();
-		resultX2.text = resultX1;
+		TextMesh resultXText = QuestionPFX[answerNo - 1].transform.Find("resultXText").GetComponent<TextMesh>();
+		resultXText.text = resultX.ToString();
 	}
 	
 	void Min1n1 () {
@@ -1242,9 +1240,8 @@ public class guiText : MonoBehaviour {
 		
 		GetComponent<GUIText>().text = questionNoA + "-" + questionNoB + "=?";
 		result = questionNoA - questionNoB;
-		string result1 = result.ToString();
 		TextMesh resultText = QuestionPF.transform.Find("resultText").GetComponent<TextMesh>();
-		resultText.text = result1;
+		resultText.text = result.ToString();
 	}
 	
 	void Min1n1x () {
@@ -1253,10 +1250,9 @@ public class guiText : MonoBehaviour {
 		if (resultX == result) {
 			resultX += 1;
 		}
-		string resultX1 = resultX.ToString();
 		
-		TextMesh resultX2 = QuestionPFX[answerNo - 1].transform.Find("resultXText").GetComponent<TextMesh>();
-		resultX2.text = resultX1;
+		TextMesh resultXText = QuestionPFX[answerNo - 1].transform.Find("resultXText").GetComponent<TextMesh>();
+		resultXText.text = resultX.ToString();
 	}
 	
 	void Add2n1 () {
@@ -1267,9 +1263,8 @@ public class guiText : MonoBehaviour {
 		
 		GetComponent<GUIText>().text = questionNoA + "+" + questionNoB + "=?";
 		result = questionNoA + questionNoB;
-		string result1 = result.ToString();
 		TextMesh resultText = QuestionPF.transform.Find("resultText").GetComponent<TextMesh>();
-		resultText.text = result1;
+		resultText.text = result.ToString();
 	}
 	
 	void Add2n1x () {
@@ -1279,10 +1274,9 @@ public class guiText : MonoBehaviour {
 			print ("result" + result);
 			print ("resultX" + resultX);
 		}
-		string resultX1 = resultX.ToString();
 		
-		TextMesh resultX2 = QuestionPFX[answerNo - 1].transform.Find("resultXText").GetComponent<TextMesh>();
-		resultX2.text = resultX1;
+		TextMesh resultXText = QuestionPFX[answerNo - 1].transform.Find("resultXText").GetComponent<TextMesh>();
+		resultXText.text = resultX.ToString();
 	}
 	
 	void Min2n1 () {
@@ -1294,9 +1288,8 @@ public class guiText : MonoBehaviour {
 		
 		GetComponent<GUIText>().text = questionNoA + "-" + questionNoB + "=?";
 		result = questionNoA - questionNoB;
-		string result1 = result.ToString();
 		TextMesh resultText = QuestionPF.transform.Find("resultText").GetComponent<TextMesh>();
-		resultText.text = result1;
+		resultText.text = result.ToString();
 	}
 	
 	void Min2n1x () {
@@ -1304,10 +1297,9 @@ public class guiText : MonoBehaviour {
 		if (resultX == result) {
 			resultX += 1;
 		}
-		string resultX1 = resultX.ToString();
 		
-		TextMesh resultX2 = QuestionPFX[answerNo - 1].transform.Find("resultXText").GetComponent<TextMesh>();
-		resultX2.text = resultX1;
+		TextMesh resultXText = QuestionPFX[answerNo - 1].transform.Find("resultXText").GetComponent<TextMesh>();
+		resultXText.text = resultX.ToString();
 	}
 	
 	void Add2n2 () {
@@ -1318,9 +1310,8 @@ public class guiText : MonoBehaviour {
 		
 		GetComponent<GUIText>().text = questionNoA + "+" + questionNoB + "=?";
 		result = questionNoA + questionNoB;
-		string result1 = result.ToString();
 		TextMesh resultText = QuestionPF.transform.Find("resultText").GetComponent<TextMesh>();
-		resultText.text = result1;
+		resultText.text = result.ToString();
 	}
 	
 	void Add2n2x () {
@@ -1328,10 +1319,9 @@ public class guiText : MonoBehaviour {
 		if (resultX == result) {
 			resultX += 1;
 		}
-		string resultX1 = resultX.ToString();
 		
-		TextMesh resultX2 = QuestionPFX[answerNo - 1].transform.Find("resultXText").GetComponent<TextMesh>();
-		resultX2.text = resultX1;
+		TextMesh resultXText = QuestionPFX[answerNo - 1].transform.Find("resultXText").GetComponent<TextMesh>();
+		resultXText.text = resultX.ToString();
 	}
 
 	void Min2n2 () {
@@ -1342,9 +1332,8 @@ public class guiText : MonoBehaviour {
 		
 		GetComponent<GUIText>().text = questionNoA + "-" + questionNoB + "=?";
 		result = questionNoA - questionNoB;
-		string result1 = result.ToString();
 		TextMesh resultText = QuestionPF.transform.Find("resultText").GetComponent<TextMesh>();
-		resultText.text = result1;
+		resultText.text = result.ToString();
 	}
 	
 	void Min2n2x () {
@@ -1352,10 +1341,9 @@ public class guiText : MonoBehaviour {
 		if (resultX == result) {
 			resultX += 1;
 		}
-		string resultX1 = resultX.ToString();
 		
-		TextMesh resultX2 = QuestionPFX[answerNo - 1].transform.Find("resultXText").GetComponent<TextMesh>();
-		resultX2.text = resultX1;
+		TextMesh resultXText = QuestionPFX[answerNo - 1].transform.Find("resultXText").GetComponent<TextMesh>();
+		resultXText.text = resultX.ToString();
 	}
 
 	void Add3n2 () {
@@ -1366,9 +1354,8 @@ public class guiText : MonoBehaviour {
 		
 		GetComponent<GUIText>().text = questionNoA + "+" + questionNoB + "=?";
 		result = questionNoA + questionNoB;
-		string result1 = result.ToString();
 		TextMesh resultText = QuestionPF.transform.Find("resultText").GetComponent<TextMesh>();
-		resultText.text = result1;
+		resultText.text = result.ToString();
 	}
 	
 	void Add3n2x () {
@@ -1376,10 +1363,9 @@ public class guiText : MonoBehaviour {
 		if (resultX == result) {
 			resultX += 1;
 		}
-		string resultX1 = resultX.ToString();
 		
-		TextMesh resultX2 = QuestionPFX[answerNo - 1].transform.Find("resultXText").GetComponent<TextMesh>();
-		resultX2.text = resultX1;
+		TextMesh resultXText = QuestionPFX[answerNo - 1].transform.Find("resultXText").GetComponent<TextMesh>();
+		resultXText.text = resultX.ToString();
 	}
 	
 	void Min3n2 () {
@@ -1390,9 +1376,8 @@ public class guiText : MonoBehaviour {
 		
 		GetComponent<GUIText>().text = questionNoA + "-" + questionNoB + "=?";
 		result = questionNoA - questionNoB;
-		string result1 = result.ToString();
 		TextMesh resultText = QuestionPF.transform.Find("resultText").GetComponent<TextMesh>();
-		resultText.text = result1;
+		resultText.text = result.ToString();
 	}
 	
 	void Min3n2x () {
@@ -1400,10 +1385,9 @@ public class guiText : MonoBehaviour {
 		if (resultX == result) {
 			resultX += 1;
 		}
-		string resultX1 = resultX.ToString();
 		
-		TextMesh resultX2 = QuestionPFX[answerNo - 1].transform.Find("resultXText").GetComponent<TextMesh>();
-		resultX2.text = resultX1;
+		TextMesh resultXText = QuestionPFX[answerNo - 1].transform.Find("resultXText").GetComponent<TextMesh>();
+		resultXText.text = resultX.ToString();
 	}
 	
 	void Add3n3 () {
@@ -1414,9 +1398,8 @@ public class guiText : MonoBehaviour {
 		
 		GetComponent<GUIText>().text = questionNoA + "+" + questionNoB + "=?";
 		result = questionNoA + questionNoB;
-		string result1 = result.ToString();
 		TextMesh resultText = QuestionPF.transform.Find("resultText").GetComponent<TextMesh>();
-		resultText.text = result1;
+		resultText.text = result.ToString();
 	}
 	
 	void Add3n3x () {
@@ -1424,10 +1407,9 @@ public class guiText : MonoBehaviour {
 		if (resultX == result) {
 			resultX += 1;
 		}
-		string resultX1 = resultX.ToString();
 		
-		TextMesh resultX2 = QuestionPFX[answerNo - 1].transform.Find("resultXText").GetComponent<TextMesh>();
-		resultX2.text = resultX1;
+		TextMesh resultXText = QuestionPFX[answerNo - 1].transform.Find("resultXText").GetComponent<TextMesh>();
+		resultXText.text = resultX.ToString();
 	}
 	
 	void Min3n3 () {
@@ -1438,9 +1420,8 @@ public class guiText : MonoBehaviour {
 		
 		GetComponent<GUIText>().text = questionNoA + "-" + questionNoB + "=?";
 		result = questionNoA - questionNoB;
-		string result1 = result.ToString();
 		TextMesh resultText = QuestionPF.transform.Find("resultText").GetComponent<TextMesh>();
-		resultText.text = result1;
+		resultText.text = result.ToString();
 	}
 	
 	void Min3n3x () {
@@ -1448,10 +1429,9 @@ public class guiText : MonoBehaviour {
 		if (resultX == result) {
 			resultX += 1;
 		}
-		string resultX1 = resultX.ToString();
 		
-		TextMesh resultX2 = QuestionPFX[answerNo - 1].transform.Find("resultXText").GetComponent<TextMesh>();
-		resultX2.text = resultX1;
+		TextMesh resultXText = QuestionPFX[answerNo - 1].transform.Find("resultXText").GetComponent<TextMesh>();
+		resultXText.text = resultX.ToString();
 	}
 	
 	void CallBackWin () {
